@@ -11,7 +11,6 @@ using System.Data;
 using Aspose.Cells;
 using System.Drawing;
 using System.Windows.Forms;
-using DevComponents.Editors;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;

@@ -7,9 +7,6 @@
  */
 using System;
 using System.Threading;
-using AllaToLibrary;
-using MyQZone;
-using QQSpace;
 using DevComponents.DotNetBar;
 using System.Runtime.Remoting.Messaging;
 

@@ -7,7 +7,6 @@
  * property that Init does not reach keeps its earlier value.
  */
 using System.Xml;
-using AllaToLibrary;
 using DevComponents.DotNetBar;
 
 namespace QQFightClassLibrary

@@ -11,9 +11,7 @@
  */
 using System;
 using Newtonsoft.Json.Linq;
-using MyQZoneDLL;
 using ss;
-using QQFightHelper;
 
 namespace QQFightClassLibrary
 {

@@ -172,9 +172,9 @@ namespace QQFightClassLibrary
                         else
                         {                            
                             //判断是否监控数值
-                            if (!MyQZone.Instance.SettingInfo.SetList["39"])
+                            if (!MyQZone.Instance.SettingInfo.SetList["Check3901"])
                             {
-                                // Setting 39 turns the automatic part on. When it is off, a pass
+                                // Check3901 turns the automatic part on. When it is off, a pass
                                 // only updates the status texts and claims rewards.
                                 return;
                             }

@@ -783,6 +783,7 @@ namespace QQFightClassLibrary {
                     + "<Item Name=\"Check6004\" Value=\"0\" /> "
                      + "<Item Name=\"Check4019\" Value=\"0\" /> "
                      + "<Item Name=\"Check9002\" Value=\"0\" /> "
+                     + "<Item Name=\"Check3901\" Value=\"0\" /> "
 
                     + "</Root>";
             // LoadXml throws XmlException if the text above is not well-formed, which would make
