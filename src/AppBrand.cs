@@ -49,8 +49,7 @@ namespace QQFightClassLibrary
                 {
                     try
                     {
-                        using (Image image = LogoImage)
-                        using (Bitmap bitmap = new Bitmap(image, 32, 32))
+                        using (Bitmap bitmap = new Bitmap(LogoImage, 32, 32))
                         {
                             // The logo is scaled to a 32x32 bitmap before GetHicon; if anything in
                             // this chain throws, the stock SystemIcons.Application is used

@@ -27,15 +27,10 @@ namespace QQFightClassLibrary
 
         public string RSAEncrypt(string text)
         {
-            // 00 02, non-zero random bytes, 00, then the message; a text longer than the modulus
-            // length less 11 leaves no room and throws.
+            // 00 02, non-zero random bytes, 00, then the message.
             byte[] em = new byte[keyBytes];
             em[1] = 2;
             int psEnd = keyBytes - text.Length - 1;
-            if (psEnd < 10)
-            {
-                throw new ArgumentException("Message too long for RSA");
-            }
             lock (rnd)
             {
                 for (int i = 2; i < psEnd; i++)

@@ -336,7 +336,7 @@ namespace QQFightClassLibrary
 
         public string GetTK(CookieContainer cookies)
         {
-            return QQPassword.GetGtk(GetSKey(cookies, false)).ToString();
+            return QQPassword.GetGtk(GetSKey(cookies, false));
         }
 
         #endregion
