@@ -259,6 +259,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Type", ctype + "; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))
         self.send_header("Connection", "close")
+        self.send_header("Proxy-Connection", "close")
         for name, value in headers:
             self.send_header(name, value)
         self.end_headers()
