@@ -3,17 +3,13 @@
  * and exponent as hex. RSAEncrypt pads the text's char codes (one byte each) with PKCS#1 v1.5
  * type 2 and returns the ciphertext as lower-case hex as long as the modulus.
  */
-using System;
 using System.Globalization;
 using System.Numerics;
-using System.Text;
 
 namespace QQFightClassLibrary
 {
     public class JSRSAUtil
     {
-        private static readonly Random rnd = new Random();
-
         private BigInteger n;
         private BigInteger e;
         private int keyBytes;
@@ -31,11 +27,11 @@ namespace QQFightClassLibrary
             byte[] em = new byte[keyBytes];
             em[1] = 2;
             int psEnd = keyBytes - text.Length - 1;
-            lock (rnd)
+            lock (MyUtils.Rnd)
             {
                 for (int i = 2; i < psEnd; i++)
                 {
-                    em[i] = (byte)rnd.Next(1, 256);
+                    em[i] = (byte)MyUtils.Rnd.Next(1, 256);
                 }
             }
             for (int i = 0; i < text.Length; i++)

@@ -12,8 +12,6 @@ namespace QQFightClassLibrary
 {
     public class QQTEA
     {
-        private static readonly Random rnd = new Random();
-
         private uint[] key;
 
         /// <summary>Text to hex: UTF-8 bytes when isUtf8, otherwise one byte per char code.</summary>
@@ -78,9 +76,9 @@ namespace QQFightClassLibrary
                 pad = 8 - pad;
             }
             byte[] buf = new byte[plain.Length + 10 + pad];
-            lock (rnd)
+            lock (MyUtils.Rnd)
             {
-                rnd.NextBytes(buf);
+                MyUtils.Rnd.NextBytes(buf);
             }
             buf[0] = (byte)((buf[0] & 0xF8) | pad);
             Array.Copy(plain, 0, buf, 3 + pad, plain.Length);
