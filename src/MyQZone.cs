@@ -60,11 +60,11 @@ namespace QQFightClassLibrary
         }
 
         /// <summary>
-        /// Today, 0 for Monday to 6 for Sunday.
+        /// Today, 0 for Sunday to 6 for Saturday (DayOfWeek).
         /// </summary>
         public int Week
         {
-            get { return ((int)DateTime.Now.DayOfWeek + 6) % 7; }
+            get { return (int)DateTime.Now.DayOfWeek; }
         }
 
         private MyQZone()
@@ -264,13 +264,15 @@ namespace QQFightClassLibrary
         }
 
         /// <summary>
-        /// Posts without following the redirect and returns the Location it points to, "" when
-        /// there is none.
+        /// Posts with cookieHeader as its Cookie header, without following the redirect, and
+        /// returns the Location it points to, "" when there is none. The cookies the reply sets go
+        /// into the jar. The jar is not put on the request, since the request would then send only
+        /// the jar's cookies for this host in place of cookieHeader.
         /// </summary>
         public string LoginPostLocation(string url, string ua, string referer, string contentType,
             CookieContainer cookies, string postData, string cookieHeader)
         {
-            HttpWebRequest request = CreateRequest(url, referer, cookies);
+            HttpWebRequest request = CreateRequest(url, referer, null);
             request.AllowAutoRedirect = false;
             request.UserAgent = ua;
             request.ContentType = contentType;
@@ -280,6 +282,11 @@ namespace QQFightClassLibrary
                 WriteBody(request, postData);
                 using (WebResponse response = request.GetResponse())
                 {
+                    string setCookie = response.Headers[HttpResponseHeader.SetCookie];
+                    if (!string.IsNullOrEmpty(setCookie))
+                    {
+                        cookies.SetCookies(response.ResponseUri, setCookie);
+                    }
                     return response.Headers[HttpResponseHeader.Location] ?? "";
                 }
             }

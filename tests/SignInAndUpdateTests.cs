@@ -21,6 +21,8 @@ namespace QQFightClassLibrary.Tests
             var cookies = login.MyCookie.GetCookies(new Uri("https://ptlogin2.qq.com/"));
             Assert.NotNull(cookies["skey"]);
             Assert.NotNull(cookies["p_skey"]);
+            // the authorize POST carried the session cookies, so its redirect was followed
+            Assert.Contains("https://wiki.connect.qq.com/en/show/120?code=standin_code", StandIn.Requests());
             Assert.Contains(StandIn.Requests(), u => u.StartsWith("https://wiki.connect.qq.com/"));
         }
 

@@ -317,6 +317,8 @@ namespace QQFightClassLibrary.Tests
             Assert.Contains("con=cs&opp=info&types=1", paths);
             Assert.True(paths.Count > 40);
             Assert.Equal(Tomorrow, q.WebConfigTimeList[PetsKey]);
+            Assert.Contains(sv.Qu(), paths); // aS asks its status before ao closes its key
+            Assert.Equal(Tomorrow, q.WebConfigTimeList[sv.pw()]);
 
             Run(plus, plus.Dele); // closed: not asked again
             Assert.Single(Paths(), p => p == PetsInfo);

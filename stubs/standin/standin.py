@@ -93,7 +93,7 @@ def uin_salt(uin):
     return "".join("\\x%02x" % b for b in (number % 2 ** 64).to_bytes(8, "big"))
 
 
-def signin(method, host, path, query, form):
+def signin(method, host, path, query, form, cookie_header):
     """(status, body, content type, extra headers) for the sign-in hosts."""
     accounts = STATE["data"].get("accounts") or {}
     q = parse_qs(query, keep_blank_values=True)
@@ -127,6 +127,11 @@ def signin(method, host, path, query, form):
             body = "ptuiCB(10009,0,,0,account does not exist, )"
         return 200, body, "application/javascript", []
     if host == "graph.qq.com" and path == "/oauth2.0/authorize" and method == "POST":
+        # only with the session cookies check_sig set, sent in the Cookie header
+        jar = dict(p.strip().split("=", 1) for p in cookie_header.split(";") if "=" in p)
+        uin = jar.get("uin", "")[1:]
+        if uin not in accounts or jar.get("p_skey") != "standin_pskey_" + uin:
+            return 403, "not signed in", "text/plain", []
         redirect = first(parse_qs(form, keep_blank_values=True), "redirect_uri")
         if not redirect:
             return 400, "no redirect_uri", "text/plain", []
@@ -221,7 +226,8 @@ class Handler(BaseHTTPRequestHandler):
         if host == "service.example" and parts.path.startswith("/qqfightupdate/"):
             self.reply(200, STATE["data"].get("updates", ""), "text/xml")
         elif host in SIGNIN_HOSTS or host.endswith(".ptlogin2.qq.com"):
-            status, body, ctype, headers = signin(self.command, host, parts.path, parts.query, form)
+            status, body, ctype, headers = signin(self.command, host, parts.path, parts.query, form,
+                                                   self.headers.get("Cookie", ""))
             self.reply(status, body, ctype, headers)
         else:
             status, body, ctype = game(url, path_query[1:] if path_query.startswith("/") else path_query)
